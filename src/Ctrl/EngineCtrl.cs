@@ -360,10 +360,10 @@ namespace SimConnectClient.Ctrl
 
         public static FSimClientRequest TurbIgnition(FSimClientIF.EngineNum num, FSimClientIF.SwitchState state)
         {
-            // The engine number is appended straight after SET1, so engine 2 gives
-            // TURBINE_IGNITION_SWITCH_SET12. The SwitchState value is the parameter.
+            // The engine number is appended to SET, so engine 2 gives
+            // TURBINE_IGNITION_SWITCH_SET2. The SwitchState value is the parameter.
             return FSimClientRequest.CommandRequest(
-                string.Format("TURBINE_IGNITION_SWITCH_SET1{0,1:0}", (int)num), 
+                string.Format("TURBINE_IGNITION_SWITCH_SET{0,1:0}", (int)num), 
                 CmdTriggerMode.CmdTrigger_MouseClick,
                 (uint)state);
         }

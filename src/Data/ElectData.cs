@@ -1,6 +1,5 @@
 using Microsoft.FlightSimulator.SimConnect;
 using FSimClientIF;
-using FSimClientIF.Data;
 using System;
 using System.Runtime.InteropServices;
 
@@ -243,7 +242,7 @@ namespace SimConnectClient.Data
             SetLoggingOn();
         }
 
-        protected override bool RegisterToSimConnect_Implemented(SimConnect simconnect, SimConnectClient.DEFINITION def)
+        protected override bool RegisterToSimConnect_Implemented(SimConnect simconnect, DEFINITION def)
         {
             try
             {

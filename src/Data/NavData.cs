@@ -186,10 +186,11 @@ namespace SimConnectClient.Data
     [SimVarDef("TACAN OBS:1", "degree")] public float Tac1_OBS_degm;              // docking course of antenna, matches TACAN STATION RADIAL
     [SimVarDef("TACAN STATION RADIAL:1", "degree")] public float Tac1_Radial_degm;    // degrees magnetic
     /// <summary>
-    /// This field registers "NAV RADIAL ERROR:2", not a TACAN simvar. Its value therefore comes
-    /// from that simvar, and changing the name here changes the source of the value.
+    /// This field registers "NAV RADIAL ERROR:1", not a TACAN simvar: TACAN 1 pairs with NAV1.
+    /// Its value therefore comes from that simvar, and changing the name here changes the source
+    /// of the value.
     /// </summary>
-    [SimVarDef("NAV RADIAL ERROR:2", "degree")] public float Tac1_RadialError_deg; // angular difference between radial and OBS [-180,180°]
+    [SimVarDef("NAV RADIAL ERROR:1", "degree")] public float Tac1_RadialError_deg; // angular difference between radial and OBS [-180,180°]
     [SimVarDef("TACAN STATION CDI:1", "number")] public Int32 Tac1_CDI_dots;        // NAV1 needle displacement [0 - 127] for [-10 dots, + 10 dots]
     [SimVarDef("TACAN STATION TOFROM:1", "Enum")] public Int32 Tac1_fromTo_flag;        // NAV1 vor TO/FROM flag = 0 (OFF), 1 (TO), 2 (FROM)
     //TACAN2  
@@ -204,7 +205,7 @@ namespace SimConnectClient.Data
     [SimVarDef("TACAN OBS:2", "degree")] public float Tac2_OBS_degm;              // docking course of antenna, matches TACAN STATION RADIAL
     [SimVarDef("TACAN STATION RADIAL:2", "degree")] public float Tac2_Radial_degm;    // degrees magnetic
     /// <summary>
-    /// Registered to the same "NAV RADIAL ERROR:2" simvar as Tac1_RadialError_deg.
+    /// Registered to the "NAV RADIAL ERROR:2" simvar: TACAN 2 pairs with NAV2.
     /// </summary>
     [SimVarDef("NAV RADIAL ERROR:2", "degree")] public float Tac2_RadialError_deg; // NAV2 angular difference between radial and OBS [-180,180°]
     [SimVarDef("TACAN STATION CDI:2", "number")] public Int32 Tac2_CDI_dots;        // NAV2 needle displacement [0 - 127] for [-10 dots, + 10 dots]

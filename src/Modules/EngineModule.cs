@@ -209,7 +209,7 @@ namespace SimConnectClient.Modules
         /// </summary>
         public float Engine1_FuelFlow_kgPh { get => LVarClient.Instance.LVars.Engine1_FuelFlow_kgPh(this.Engine1_FuelFlow_lbPh * c_KgPerLbs); }
 
-        public float Engine2_FuelFlow_kgPh { get => LVarClient.Instance.LVars.Engine1_FuelFlow_kgPh(this.Engine2_FuelFlow_lbPh * c_KgPerLbs); }
+        public float Engine2_FuelFlow_kgPh { get => LVarClient.Instance.LVars.Engine2_FuelFlow_kgPh(this.Engine2_FuelFlow_lbPh * c_KgPerLbs); }
 
         /// <summary>
         /// Plain conversion with no LVar lookup. Example: 200 lb/h * 0.453592 = 90.72 kg/h.
