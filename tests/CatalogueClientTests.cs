@@ -19,8 +19,11 @@ namespace SimConnectClient.Tests
                 Assert.True(sim.Client.HandleMessage(ComNavCtrl.Com1set_stdby_Hz(121500000)));
                 Assert.True(sim.Client.HandleMessage(FuelCtrl.FuelSelector(EngineNum.EngGlobal, FuelTank.LEFTMAIN)));
                 Assert.True(sim.Client.HandleMessage(AircraftCtrl.ElevatorTrim(-0.5f)));
+                Assert.True(sim.Client.HandleMessage(GpsCtrl.GPS_OBS_SET));
+                Assert.True(sim.Client.HandleMessage(PanelCtrl.SimRate(CmdMode.Up)));
                 Assert.Equal(new[] { "EVENT THROTTLE_SET 8191", "EVENT AXIS_PAN_PITCH 4294967286", "EVENT TURBINE_IGNITION_SWITCH_SET2 2",
-                    "EVENT COM_STBY_RADIO_SET_HZ 121500000", "EVENT FUEL_SELECTOR_SET 19", "EVENT ELEVATOR_TRIM_SET 4294959105" }, sim.Log("EVENT"));
+                    "EVENT COM_STBY_RADIO_SET_HZ 121500000", "EVENT FUEL_SELECTOR_SET 19", "EVENT ELEVATOR_TRIM_SET 4294959105",
+                    "EVENT GPS_OBS_SET 0", "EVENT SIM_RATE_INCR 0" }, sim.Log("EVENT"));
             }
         }
 
