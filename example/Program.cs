@@ -23,8 +23,8 @@ namespace Example
                 lock (arrived)
                 {
                     arrived.Add(e.DataRefName);
-                    // HudBar, Engine, and Panel's Aircraft, Electrical, Lights, Fuel and Design
-                    if (arrived.Count >= 7) allArrived.Set();
+                    // HudBar, Engine, Panel's Aircraft, Electrical, Lights, Fuel and Design, and the client's Autopilot and Atc
+                    if (arrived.Count >= 9) allArrived.Set();
                 }
             };
 

@@ -49,6 +49,9 @@ namespace SimConnectClient
 
         private SimConnectClient()
         {
+            // data sets that G1000Ctrl and PanelModule.AcftID read and that no module requests
+            AddDataRequest(Data.AutopilotData.SimClientRequest(2));
+            AddDataRequest(Data.AtcData.SimClientRequest(50));
         }
 
         public IEngine Engine { get { return m_engine.Value; } }

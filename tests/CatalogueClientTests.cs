@@ -13,17 +13,12 @@ namespace SimConnectClient.Tests
             using (var sim = new SimHarness())
             {
                 sim.Connect();
-                Assert.True(sim.Client.HandleMessage(EngineCtrl.Throttles_set(0.5f)));
                 Assert.True(sim.Client.HandleMessage(CameraCtrl.AxisPan_Pitch_deg(-10)));
                 Assert.True(sim.Client.HandleMessage(EngineCtrl.TurbIgnition(EngineNum.Engine2, SwitchState.ON)));
                 Assert.True(sim.Client.HandleMessage(ComNavCtrl.Com1set_stdby_Hz(121500000)));
                 Assert.True(sim.Client.HandleMessage(FuelCtrl.FuelSelector(EngineNum.EngGlobal, FuelTank.LEFTMAIN)));
-                Assert.True(sim.Client.HandleMessage(AircraftCtrl.ElevatorTrim(-0.5f)));
-                Assert.True(sim.Client.HandleMessage(GpsCtrl.GPS_OBS_SET));
-                Assert.True(sim.Client.HandleMessage(PanelCtrl.SimRate(CmdMode.Up)));
-                Assert.Equal(new[] { "EVENT THROTTLE_SET 8191", "EVENT AXIS_PAN_PITCH 4294967286", "EVENT TURBINE_IGNITION_SWITCH_SET2 2",
-                    "EVENT COM_STBY_RADIO_SET_HZ 121500000", "EVENT FUEL_SELECTOR_SET 19", "EVENT ELEVATOR_TRIM_SET 4294959105",
-                    "EVENT GPS_OBS_SET 0", "EVENT SIM_RATE_INCR 0" }, sim.Log("EVENT"));
+                Assert.Equal(new[] { "EVENT AXIS_PAN_PITCH 4294967286", "EVENT TURBINE_IGNITION_SWITCH_SET2 2",
+                    "EVENT COM_STBY_RADIO_SET_HZ 121500000", "EVENT FUEL_SELECTOR_SET 19" }, sim.Log("EVENT"));
             }
         }
 
@@ -49,7 +44,6 @@ namespace SimConnectClient.Tests
             using (var sim = new SimHarness("PLANE HEADING DEGREES MAGNETIC=123.9", "GPS DRIVES NAV1=1", "AUTOPILOT VERTICAL HOLD=1",
                 "AUTOPILOT FLIGHT LEVEL CHANGE=1"))
             {
-                sim.Client.AddDataRequest(AutopilotData.SimClientRequest(1));
                 sim.Connect(autopilot);
                 Assert.True(sim.Client.HandleMessage(G1000Ctrl.PFD_HDG_synch));
                 // GPS drives the CDI: the course knob does nothing

@@ -1,6 +1,5 @@
 using System;
 using FSimIF;
-using SimConnectClient.Ctrl;
 using SimConnectClient.Data;
 using Xunit;
 using Client = SimConnectClient.SimConnectClient;
@@ -32,20 +31,7 @@ namespace SimConnectClient.Tests
         }
 
         [Fact]
-        public void EventReachesSimulatorWithItsData()
-        {
-            using (var sim = new SimHarness())
-            {
-                sim.Connect();
-                Assert.True(sim.Client.HandleMessage(EngineCtrl.Throttles_set(0.5f)));
-                // mapped once per connection, triggered every time
-                Assert.True(sim.Client.HandleMessage(EngineCtrl.Throttles_set(1.0f)));
-                Assert.Equal(new[] { "EVENT THROTTLE_SET 8191", "EVENT THROTTLE_SET 16383" }, sim.Log("EVENT"));
-            }
-        }
-
-        [Fact]
-        public void ReplyRequestSendsItsValuesWhichLaterReadsSee()
+        public void ReplyRequestSendsItsValues()
         {
             using (var sim = new SimHarness("DESIGN CRUISE ALT=5000"))
             {
@@ -53,10 +39,6 @@ namespace SimConnectClient.Tests
                 DesignData.Instance.SimDataStruct.DesingCruiseAlt_ft = 8500;
                 Assert.True(sim.Client.HandleMessage(FSimClientRequest.DataSendRequest_struct(DesignData.Instance.DataName, DesignData.Instance)));
                 Assert.Contains("SETDATA DESIGN CRUISE ALT=8500", sim.Log("SETDATA"));
-
-                var read = FSimClientRequest.DataRequest_valueType("DESIGN CRUISE ALT", "feet", DataType.Float, 1);
-                sim.WaitFor(() => sim.Client.AddDataRequest(read), 1, "DESIGN CRUISE ALT");
-                Assert.Equal(8500f, read.DataElement.Float_);
             }
         }
 

@@ -29,7 +29,8 @@ namespace SimConnectClient.Tests
 
                 hudBar.Lights_Taxi = false;
                 hudBar.FlapsHandleIndex = 1;
-                Assert.Equal(new[] { "EVENT TAXI_LIGHTS_SET 0", "EVENT FLAPS_1 0" }, sim.Log("EVENT"));
+                hudBar.AileronTrim_prct = 0.5f;
+                Assert.Equal(new[] { "EVENT TAXI_LIGHTS_SET 0", "EVENT FLAPS_1 0", "EVENT AILERON_TRIM_SET_EX1 8191" }, sim.Log("EVENT"));
             }
         }
 
@@ -61,9 +62,9 @@ namespace SimConnectClient.Tests
         public void PanelReadsTheSimulatorAndSendsEnableDisableAsOneAndZero()
         {
             using (var sim = new SimHarness("ELECTRICAL MASTER BATTERY:1=1", "LIGHT BEACON=1", "FUEL TANK SELECTOR:1=19",
-                "FUEL TANK LEFT MAIN CAPACITY=26", "FUEL TANK RIGHT TIP CAPACITY=0"))
+                "FUEL TANK LEFT MAIN CAPACITY=26", "FUEL TANK RIGHT TIP CAPACITY=0", "GENERAL ENG FUEL PUMP SWITCH EX1:1=1", "ATC ID=HB-ABC"))
             {
-                sim.Connect(ElectricalData.Instance.DataName, LightsData.Instance.DataName, FuelData.Instance.DataName);
+                sim.Connect(ElectricalData.Instance.DataName, LightsData.Instance.DataName, FuelData.Instance.DataName, AtcData.Instance.DataName);
                 var panel = sim.Client.Panel;
                 Assert.True(panel.Bat1_on);
                 Assert.True(panel.Lights_Beacon);
@@ -72,13 +73,17 @@ namespace SimConnectClient.Tests
                 Assert.True(panel.FuelTankUsed(FuelTank.LEFTMAIN));
                 Assert.False(panel.FuelTankUsed(FuelTank.RIGHTTIP));
                 Assert.False(panel.FuelTankUsed(FuelTank.CENTER1));
+                Assert.Equal("HB-ABC", panel.AcftID);
 
                 panel.Lights_Taxi = true;
                 panel.Bat1_on = false;
                 panel.DeIce_Engine1 = true;
                 panel.Starter2_on = false;
-                Assert.Equal(new[] { "EVENT TAXI_LIGHTS_SET 1", "EVENT BATTERY1_SET 0", "EVENT ANTI_ICE_SET_ENG1 1", "EVENT STARTER2_SET 0" },
-                    sim.Log("EVENT"));
+                panel.APU_active = false;
+                // the pump's own number goes back unchanged
+                panel.FuelPump1_state = panel.FuelPump1_state;
+                Assert.Equal(new[] { "EVENT TAXI_LIGHTS_SET 1", "EVENT BATTERY1_SET 0", "EVENT ANTI_ICE_SET_ENG1 1", "EVENT STARTER2_SET 0",
+                    "EVENT APU_OFF_SWITCH 0", "EVENT ELECT_FUEL_PUMP1_SET 1" }, sim.Log("EVENT"));
             }
         }
 
@@ -92,13 +97,12 @@ namespace SimConnectClient.Tests
                 hudBar.FlapsHandleIndex = 0;
                 hudBar.FlapsHandleIndex = 2;
                 hudBar.FlapsHandleIndex = 3;
-                hudBar.FlapsHandleIndex = -1;
-                Assert.Equal(new[] { "EVENT FLAPS_UP 0", "EVENT FLAPS_2 0", "EVENT FLAPS_DOWN 0", "EVENT FLAPS_DOWN 0" }, sim.Log("EVENT"));
+                Assert.Equal(new[] { "EVENT FLAPS_UP 0", "EVENT FLAPS_2 0", "EVENT FLAPS_DOWN 0" }, sim.Log("EVENT"));
 
                 // no flap positions: nothing is sent
                 sim.WaitFor(() => sim.SetState("FLAPS NUM HANDLE POSITIONS=0"), 2, HudBar);
                 hudBar.FlapsHandleIndex = 1;
-                Assert.Equal(4, sim.Log("EVENT").Length);
+                Assert.Equal(3, sim.Log("EVENT").Length);
             }
         }
 

@@ -61,7 +61,12 @@ namespace SimConnectClient.Ctrl
         public static FSimClientRequest Avionics1Switch(CmdMode mode) => SetOrToggle("AVIONICS_MASTER_1_SET", null, mode);
         public static FSimClientRequest Avionics2Switch(CmdMode mode) => SetOrToggle("AVIONICS_MASTER_2_SET", null, mode);
         public static FSimClientRequest GpuSwitch(CmdMode mode) => SetOrToggle("SET_EXTERNAL_POWER", "TOGGLE_EXTERNAL_POWER", mode);
-        public static FSimClientRequest ApuSwitch(CmdMode mode) => SetOrToggle("APU_STARTER", null, mode);
+        public static FSimClientRequest ApuSwitch(CmdMode mode)
+        {
+            if (mode == CmdMode.CmdMode_ON) return FSimClientRequest.CommandRequest("APU_STARTER", CmdTriggerMode.CmdTrigger_MouseClick);
+            if (mode == CmdMode.CmdMode_OFF) return FSimClientRequest.CommandRequest("APU_OFF_SWITCH", CmdTriggerMode.CmdTrigger_MouseClick);
+            return new FSimClientRequest();
+        }
         public static FSimClientRequest ApuGeneratorSwitch(CmdMode mode) => SetOrToggle("APU_GENERATOR_SWITCH_SET", "APU_GENERATOR_SWITCH_TOGGLE", mode);
         public static FSimClientRequest ApuBleedAir(CmdMode mode) => SetOrToggle("APU_BLEED_AIR_SOURCE_SET", "APU_BLEED_AIR_SOURCE_TOGGLE", mode);
 
@@ -99,6 +104,6 @@ namespace SimConnectClient.Ctrl
         public static FSimClientRequest SpoilersArm(CmdMode mode) => SetOrToggle("SPOILERS_ARM_SET", "SPOILERS_ARM_TOGGLE", mode);
         public static FSimClientRequest ElevatorTrim(float percent) => Scaled("ELEVATOR_TRIM_SET", percent, -1);
         public static FSimClientRequest RudderTrim(float percent) => Scaled("RUDDER_TRIM_SET", percent, -1);
-        public static FSimClientRequest AileronTrim(float percent) => Scaled("AILERON_TRIM_SET", percent, -1);
+        public static FSimClientRequest AileronTrim(float percent) => Scaled("AILERON_TRIM_SET_EX1", percent, -1);
     }
 }

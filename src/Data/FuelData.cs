@@ -27,8 +27,8 @@ namespace SimConnectClient.Data
     [SimVarDef("FUEL TANK RIGHT TIP CAPACITY", "gallons")] public float FuelCapacityRightTip_gal;
     [SimVarDef("FUEL LEFT CAPACITY", "gallons")] public float FuelCapacityLeft_gal;
     [SimVarDef("FUEL RIGHT CAPACITY", "gallons")] public float FuelCapacityRight_gal;
-    [SimVarDef("GENERAL ENG FUEL PUMP SWITCH:1", "Bool")] int FuelPump1_on_;
-    [SimVarDef("GENERAL ENG FUEL PUMP SWITCH:2", "Bool")] int FuelPump2_on_;
+    [SimVarDef("GENERAL ENG FUEL PUMP SWITCH EX1:1", "Enum")] int FuelPump1_on_;
+    [SimVarDef("GENERAL ENG FUEL PUMP SWITCH EX1:2", "Enum")] int FuelPump2_on_;
     [SimVarDef("GENERAL ENG FUEL VALVE:1", "Bool")] int FuelValve1_on_;
     [SimVarDef("GENERAL ENG FUEL VALVE:2", "Bool")] int FuelValve2_on_;
     [SimVarDef("FUEL TANK SELECTOR:1", "Enum")] int TankSelector1_;
@@ -41,8 +41,8 @@ namespace SimConnectClient.Data
     /// </summary>
     public SwitchState FuelPump_on(EngineNum engine)
     {
-      if (engine == EngineNum.Engine1) return FuelPump1_on_ > 0 ? SwitchState.ON : SwitchState.OFF;
-      if (engine == EngineNum.Engine2) return FuelPump2_on_ > 0 ? SwitchState.ON : SwitchState.OFF;
+      if (engine == EngineNum.Engine1) return (SwitchState)FuelPump1_on_;
+      if (engine == EngineNum.Engine2) return (SwitchState)FuelPump2_on_;
       return SwitchState.OFF;
     }
     public bool FuelValve_on(EngineNum engine)
