@@ -75,7 +75,7 @@ namespace SimConnectClient
 
                     case DataType.String128:
                         simconnect?.AddToDataDefinition(def, DataName, DataUnit, SIMCONNECT_DATATYPE.STRING128, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-                        simconnect?.RegisterDataDefineStruct<string256>(def);
+                        simconnect?.RegisterDataDefineStruct<string128>(def);
                         return true;
 
                     case DataType.String4096:
@@ -118,12 +118,12 @@ namespace SimConnectClient
         };
 
         /// <summary>
-        /// Same layout as string32, but with a fixed 256-byte ANSI buffer.
+        /// Same layout as string32, but with a fixed 128-byte ANSI buffer, the size of STRING128.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
-        struct string256
+        struct string128
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
             public string string1;
         };
         /// <summary>
@@ -162,9 +162,9 @@ namespace SimConnectClient
                     break;
 
                 case DataType.String128:
-                    string256 str256 = (string256)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
-                    base.String_ = str256.string1;
-                    str256.string1 = "";
+                    string128 str128 = (string128)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
+                    base.String_ = str128.string1;
+                    str128.string1 = "";
                     break;
 
                 case DataType.String4096:

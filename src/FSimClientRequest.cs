@@ -121,7 +121,8 @@ namespace SimConnectClient
 				try
 				{
 					(simconnect)?.RequestDataOnSimObjectType(eRequest, eDef, 0U, SIMCONNECT_SIMOBJECT_TYPE.USER);
-					QueryPending = true;
+					// without a connection nothing was sent, so no reply is awaited
+					QueryPending = simconnect != null;
 				}
 				catch
 				{

@@ -71,7 +71,8 @@ namespace SimConnectClient.Tests
                 "SMART CAMERA LIST:9=3", "SMART CAMERA LIST DESCRIPTION:8=Tower", "SMART CAMERA LIST DESCRIPTION:9=Runway",
                 "COM STANDBY FREQ TYPE:2=TWR", "TRANSPONDER CODE:1=7000", "NAV STANDBY FREQUENCY:2=113.9",
                 "GENERAL ENG STARTER:3=1", "GENERAL ENG GENERATOR SWITCH:4=1",
-                "NAV RADIAL ERROR:1=-3.5", "NAV RADIAL ERROR:2=7.25", "TACAN STATION IDENT:2=TAC", "TACAN STATION CDI:2=64", "TACAN STATION TOFROM:2=2",
+                "TACAN STATION RADIAL ERROR:1=-3.5", "TACAN STATION RADIAL ERROR:2=7.25", "NAV RADIAL ERROR:2=1.5", "TACAN STATION IDENT:2=TAC",
+                "TACAN STATION CDI:2=64", "TACAN STATION TOFROM:1=1", "TACAN STATION TOFROM:2=2",
                 "BLEED AIR APU=1", "GENERAL ENG MASTER ALTERNATOR:4=1",
                 "PROP DEICE SWITCH:4=1", "RECIP MIXTURE RATIO:4=0.07",
                 "DESIGN SPEED VS1=48", "DESIGN TAKEOFF SPEED=55"))
@@ -99,6 +100,9 @@ namespace SimConnectClient.Tests
                 Assert.Equal("TAC", nav.Tac2_Ident);
                 Assert.Equal(64, nav.Tac2_CDI_dots);
                 Assert.Equal(2, nav.Tac2_fromTo_flag);
+                Assert.Equal(1.5f, nav.Nav2_RadialError_deg);
+                Assert.True(nav.Tac1_fromTo_to);
+                Assert.True(nav.Tac2_fromTo_from);
                 var elec = ElectricalData.Instance.SimDataStruct;
                 Assert.True(elec.APU_BleedAir_active);
                 Assert.True(elec.AltGen_on(EngineNum.Num4));

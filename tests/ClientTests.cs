@@ -49,6 +49,8 @@ namespace SimConnectClient.Tests
             {
                 var altitude = FSimClientRequest.DataRequest_valueType("PLANE ALTITUDE", "feet", DataType.Double, 1);
                 var onGround = FSimClientRequest.DataRequest_valueType("SIM ON GROUND", "Bool", DataType.Bool, 1);
+                // a poll without a connection sends nothing and leaves no query pending
+                altitude.RequestDataFromSimConnect(null);
                 sim.Client.AddDataRequest(altitude);
                 sim.Client.AddDataRequest(onGround);
                 sim.Connect("PLANE ALTITUDE", "SIM ON GROUND");

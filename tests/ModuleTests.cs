@@ -14,7 +14,8 @@ namespace SimConnectClient.Tests
         public void HudBarReadsTheSimulatorAndSetsLightsAndFlaps()
         {
             using (var sim = new SimHarness("PLANE ALTITUDE=3500", "AIRSPEED INDICATED=95", "FLAPS NUM HANDLE POSITIONS=3",
-                "FLAPS HANDLE INDEX=2", "LIGHT TAXI=1", "TITLE=Trainer", "NUMBER OF ENGINES=2"))
+                "FLAPS HANDLE INDEX=2", "LIGHT TAXI=1", "TITLE=Trainer", "NUMBER OF ENGINES=2", "PAYLOAD STATION WEIGHT:1=180",
+                "PAYLOAD STATION WEIGHT:7=170", "RECIP ENG COWL FLAP POSITION:1=10", "RECIP ENG COWL FLAP POSITION:2=40"))
             {
                 var hudBar = sim.Client.HudBar;
                 bool moduleTold = false;
@@ -26,6 +27,10 @@ namespace SimConnectClient.Tests
                 Assert.Equal(2, hudBar.FlapsHandleIndex);
                 Assert.True(hudBar.Lights_Taxi);
                 Assert.Equal("Trainer", hudBar.AcftConfigFile);
+                // every payload station counts, and each engine has its own cowl flaps
+                Assert.Equal(350f, hudBar.AcftPLS_weight_lbs);
+                Assert.Equal(40f, hudBar.Engine2_cowl_prct);
+                Assert.Equal(40f, sim.Client.Engine.Engine2_cowl_prct);
 
                 hudBar.Lights_Taxi = false;
                 hudBar.FlapsHandleIndex = 1;

@@ -127,6 +127,7 @@ namespace SimConnectClient.Data
     [SimVarDef("PAYLOAD STATION WEIGHT:4", "pounds")] public float PLS_weight4_lbs;
     [SimVarDef("PAYLOAD STATION WEIGHT:5", "pounds")] public float PLS_weight5_lbs;
     [SimVarDef("PAYLOAD STATION WEIGHT:6", "pounds")] public float PLS_weight6_lbs;
+    [SimVarDef("PAYLOAD STATION WEIGHT:7", "pounds")] public float PLS_weight7_lbs;
     [SimVarDef("PAYLOAD STATION WEIGHT:8", "pounds")] public float PLS_weight8_lbs;
     [SimVarDef("PAYLOAD STATION WEIGHT:9", "pounds")] public float PLS_weight9_lbs;
     [SimVarDef("PAYLOAD STATION WEIGHT:10", "pounds")] public float PLS_weight10_lbs;
@@ -245,6 +246,9 @@ namespace SimConnectClient.Data
     [SimVarDef("PROP MAX RPM PERCENT:3", "percent")] public float Propeller3_rpm_prct;
     [SimVarDef("PROP MAX RPM PERCENT:4", "percent")] public float Propeller4_rpm_prct;
     [SimVarDef("RECIP ENG COWL FLAP POSITION:1", "percent")] public float CowlFlaps1_open_prct;
+    [SimVarDef("RECIP ENG COWL FLAP POSITION:2", "percent")] public float CowlFlaps2_open_prct;
+    [SimVarDef("RECIP ENG COWL FLAP POSITION:3", "percent")] public float CowlFlaps3_open_prct;
+    [SimVarDef("RECIP ENG COWL FLAP POSITION:4", "percent")] public float CowlFlaps4_open_prct;
     //Lights
     [SimVarDef("LIGHT BEACON", "Bool")] int Beacon_on_;
     public bool Beacon_on => Beacon_on_ > 0;

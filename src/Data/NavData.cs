@@ -186,11 +186,10 @@ namespace SimConnectClient.Data
     [SimVarDef("TACAN OBS:1", "degree")] public float Tac1_OBS_degm;              // docking course of antenna, matches TACAN STATION RADIAL
     [SimVarDef("TACAN STATION RADIAL:1", "degree")] public float Tac1_Radial_degm;    // degrees magnetic
     /// <summary>
-    /// This field registers "NAV RADIAL ERROR:1", not a TACAN simvar: TACAN 1 pairs with NAV1.
-    /// Its value therefore comes from that simvar, and changing the name here changes the source
-    /// of the value.
+    /// This field registers "TACAN STATION RADIAL ERROR:1", so its value comes from TACAN1 and
+    /// changing the name here changes the source of the value.
     /// </summary>
-    [SimVarDef("NAV RADIAL ERROR:1", "degree")] public float Tac1_RadialError_deg; // angular difference between radial and OBS [-180,180°]
+    [SimVarDef("TACAN STATION RADIAL ERROR:1", "degree")] public float Tac1_RadialError_deg; // angular difference between radial and OBS [-180,180°]
     [SimVarDef("TACAN STATION CDI:1", "number")] public Int32 Tac1_CDI_dots;        // NAV1 needle displacement [0 - 127] for [-10 dots, + 10 dots]
     [SimVarDef("TACAN STATION TOFROM:1", "Enum")] public Int32 Tac1_fromTo_flag;        // NAV1 vor TO/FROM flag = 0 (OFF), 1 (TO), 2 (FROM)
     //TACAN2  
@@ -205,9 +204,9 @@ namespace SimConnectClient.Data
     [SimVarDef("TACAN OBS:2", "degree")] public float Tac2_OBS_degm;              // docking course of antenna, matches TACAN STATION RADIAL
     [SimVarDef("TACAN STATION RADIAL:2", "degree")] public float Tac2_Radial_degm;    // degrees magnetic
     /// <summary>
-    /// Registered to the "NAV RADIAL ERROR:2" simvar: TACAN 2 pairs with NAV2.
+    /// Registered to the "TACAN STATION RADIAL ERROR:2" simvar.
     /// </summary>
-    [SimVarDef("NAV RADIAL ERROR:2", "degree")] public float Tac2_RadialError_deg; // NAV2 angular difference between radial and OBS [-180,180°]
+    [SimVarDef("TACAN STATION RADIAL ERROR:2", "degree")] public float Tac2_RadialError_deg; // TACAN2 angular difference between radial and OBS [-180,180°]
     [SimVarDef("TACAN STATION CDI:2", "number")] public Int32 Tac2_CDI_dots;        // NAV2 needle displacement [0 - 127] for [-10 dots, + 10 dots]
     [SimVarDef("TACAN STATION TOFROM:2", "Enum")] public Int32 Tac2_fromTo_flag;        // NAV2 vor TO/FROM flag = 0 (OFF), 1 (TO), 2 (FROM)
 
@@ -335,23 +334,22 @@ namespace SimConnectClient.Data
     public bool Tac1_Stdby_on => Tac1_Stdby_on_ > 0;      // true if TACAN Modes A&C
     public float Tac1_CDI_prct => Tac1_CDI_dots / 127.0f;    // NAV1 needle position [0,1]
     /// <summary>
-    /// These properties read Nav1_fromTo_flag, not Tac1_fromTo_flag. The TACAN flag field is not
-    /// used by them.
+    /// These properties read Tac1_fromTo_flag.
     /// </summary>
-    public bool Tac1_fromTo_off => Nav1_fromTo_flag == 0;    // NAV1 vor TO/FROM = OFF
-    public bool Tac1_fromTo_to => Nav1_fromTo_flag == 1;    // NAV1 vor TO/FROM = TO
-    public bool Tac1_fromTo_from => Nav1_fromTo_flag == 2;    // NAV1 vor TO/FROM = FROM
+    public bool Tac1_fromTo_off => Tac1_fromTo_flag == 0;    // TACAN1 TO/FROM = OFF
+    public bool Tac1_fromTo_to => Tac1_fromTo_flag == 1;    // TACAN1 TO/FROM = TO
+    public bool Tac1_fromTo_from => Tac1_fromTo_flag == 2;    // TACAN1 TO/FROM = FROM
 
     public bool Tac2_available => Tac2_available_ > 0;      // true if TACAN receiver is available
     public bool Tac2_Active_on => Tac2_Active_on_ > 0;      // true if TACAN Modes A&C
     public bool Tac2_Stdby_on => Tac2_Stdby_on_ > 0;      // true if TACAN Modes A&C
     public float Tac2_CDI_prct => Tac2_CDI_dots / 127.0f;    // NAV2 needle position [0,1]
     /// <summary>
-    /// These properties read Nav2_fromTo_flag, not Tac2_fromTo_flag.
+    /// These properties read Tac2_fromTo_flag.
     /// </summary>
-    public bool Tac2_fromTo_off => Nav2_fromTo_flag == 0;    // NAV2 vor TO/FROM = OFF
-    public bool Tac2_fromTo_to => Nav2_fromTo_flag == 1;    // NAV2 vor TO/FROM = TO
-    public bool Tac2_fromTo_from => Nav2_fromTo_flag == 2;    // NAV2 vor TO/FROM = FROM
+    public bool Tac2_fromTo_off => Tac2_fromTo_flag == 0;    // TACAN2 TO/FROM = OFF
+    public bool Tac2_fromTo_to => Tac2_fromTo_flag == 1;    // TACAN2 TO/FROM = TO
+    public bool Tac2_fromTo_from => Tac2_fromTo_flag == 2;    // TACAN2 TO/FROM = FROM
   }
 
   //======================================================================================================

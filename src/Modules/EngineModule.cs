@@ -274,11 +274,11 @@ namespace SimConnectClient.Modules
         /// </summary>
         public float Engine1_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct; }
 
-        public float Engine2_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct; }
+        public float Engine2_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps2_open_prct; }
 
-        public float Engine3_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct; }
+        public float Engine3_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps3_open_prct; }
 
-        public float Engine4_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct; }
+        public float Engine4_cowl_prct { get => HudBarData.Instance.SimDataStruct.CowlFlaps4_open_prct; }
 
         public float ThrottleLever_prct
         {

@@ -267,7 +267,7 @@ namespace SimConnectClient.Modules
                HudBarData.Instance.SimDataStruct.PLS_weight4_lbs +
                HudBarData.Instance.SimDataStruct.PLS_weight5_lbs +
                HudBarData.Instance.SimDataStruct.PLS_weight6_lbs +
-
+               HudBarData.Instance.SimDataStruct.PLS_weight7_lbs +
                HudBarData.Instance.SimDataStruct.PLS_weight8_lbs +
                HudBarData.Instance.SimDataStruct.PLS_weight9_lbs +
                HudBarData.Instance.SimDataStruct.PLS_weight10_lbs;
@@ -703,12 +703,12 @@ namespace SimConnectClient.Modules
         public float Engine4_Torque_ft_lbs => HudBarData.Instance.SimDataStruct.Engine4TRQ_ft_lbs;
 
         /// <summary>
-        /// All four cowl values read CowlFlaps1_open_prct.
+        /// Each engine reads its own cowl flap position.
         /// </summary>
         public float Engine1_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct;
-        public float Engine2_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct;
-        public float Engine3_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct;
-        public float Engine4_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps1_open_prct;
+        public float Engine2_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps2_open_prct;
+        public float Engine3_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps3_open_prct;
+        public float Engine4_cowl_prct => HudBarData.Instance.SimDataStruct.CowlFlaps4_open_prct;
 
 
 
