@@ -41,7 +41,7 @@ namespace SimConnectClient
 
             try
             {
-                switch (base.DataType)
+                switch (DataType)
                 {
                     case DataType.Bool:
                         simconnect?.AddToDataDefinition(def, DataName, DataUnit, SIMCONNECT_DATATYPE.INT32, 0.0f, SimConnect.SIMCONNECT_UNUSED);
@@ -131,40 +131,36 @@ namespace SimConnectClient
         /// </summary>
         public void GetDataFromSimConnect(SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE data)
         {
-            switch (base.DataType)
+            switch (DataType)
             {
                 case DataType.Bool:
                     // The raw value counts as true only when it is above zero, so 0 and negative
                     // values both read as false.
-                    base.Bool_ = ((int)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]) > 0);
+                    Bool_ = (int)data.dwData[0] > 0;
                     break;
 
                 case DataType.Int:
-                    base.Int_ = (int)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
+                    Int_ = (int)data.dwData[0];
                     break;
 
                 case DataType.Long:
-                    base.Long_ = (long)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
+                    Long_ = (long)data.dwData[0];
                     break;
 
                 case DataType.Float:
-                    base.Float_ = (float)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
+                    Float_ = (float)data.dwData[0];
                     break;
 
                 case DataType.Double:
-                    base.Double_ = (double)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
+                    Double_ = (double)data.dwData[0];
                     break;
 
                 case DataType.String32:
-                    string32 str32 = (string32)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
-                    base.String_ = str32.string1;
-                    str32.string1 = "";
+                    String_ = ((string32)data.dwData[0]).string1;
                     break;
 
                 case DataType.String128:
-                    string128 str128 = (string128)(((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0]);
-                    base.String_ = str128.string1;
-                    str128.string1 = "";
+                    String_ = ((string128)data.dwData[0]).string1;
                     break;
 
                 case DataType.String4096:
@@ -187,7 +183,7 @@ namespace SimConnectClient
             if (simconnect == null) return;
             // Only structured records are written back. Scalar and short-string elements are never
             // sent.
-            if (base.DataType != DataType.String4096) return;
+            if (DataType != DataType.String4096) return;
             if (m_dataObjRef == null) return;
 
             try

@@ -23,7 +23,7 @@ namespace SimConnectClient
         {
             // The unboxing cast only succeeds when dwData[0] holds exactly a T. That holds when
             // the request used the definition bound below with RegisterDataDefineStruct<T>.
-            SimDataStruct = (T)((SIMCONNECT_RECV_SIMOBJECT_DATA)(data)).dwData[0];
+            SimDataStruct = (T)data.dwData[0];
         }
 
         public bool RegisterToSimConnect(SimConnect simconnect, DEFINITION def)

@@ -52,23 +52,23 @@ namespace SimConnectClient
 		{
 			// MemberwiseClone is shallow, so the copy shares eDef, eRequest and the DataElement
 			// reference with the original. Only FSimItemID is given its own string.
-			FSimClientRequest fsimClientRequest = (FSimClientRequest)base.MemberwiseClone();
-			fsimClientRequest.FSimItemID = string.Copy(base.FSimItemID);
-			return fsimClientRequest;
+			FSimClientRequest copy = (FSimClientRequest)MemberwiseClone();
+			copy.FSimItemID = string.Copy(FSimItemID);
+			return copy;
 		}
 
 		public bool RegisterEventToSimConnect(SimConnect simconnect)
 		{
 			// Only Event requests map to a sim event. Any other type returns false without calling
 			// SimConnect.
-			if (base.RequestType != RequestType.Event)
+			if (RequestType != RequestType.Event)
 			{
 				return false;
 			}
 			try
 			{
 				// A null simconnect skips the call but still returns true.
-				simconnect?.MapClientEventToSimEvent(eDef, base.FSimItemID);
+				simconnect?.MapClientEventToSimEvent(eDef, FSimItemID);
 				return true;
 			}
 			catch (Exception ex)
@@ -81,13 +81,13 @@ namespace SimConnectClient
 
 		public void TriggerEvent(SimConnect simconnect)
 		{
-			if (base.RequestType != RequestType.Event)
+			if (RequestType != RequestType.Event)
 			{
 				return;
 			}
 			try
 			{
-				(simconnect)?.TransmitClientEvent(0U, eDef, (uint)base.CommandData, (GroupID)SimConnect.SIMCONNECT_GROUP_PRIORITY_HIGHEST, SIMCONNECT_EVENT_FLAG.GROUPID_IS_PRIORITY);
+				simconnect?.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, eDef, CommandData, (GroupID)SimConnect.SIMCONNECT_GROUP_PRIORITY_HIGHEST, SIMCONNECT_EVENT_FLAG.GROUPID_IS_PRIORITY);
 			}
 			catch (Exception ex)
 			{
@@ -102,25 +102,25 @@ namespace SimConnectClient
 		{
 			// Receive items are registered here but never polled by RequestDataFromSimConnect. A
 			// request with no data element returns false.
-			return (base.RequestType == RequestType.Assignment || base.RequestType == RequestType.DataMsg || base.RequestType == RequestType.Receive) && base.DataElement != null && (base.DataElement as FSimClientDataElement).RegisterDataToSimConnect(simconnect, eDef);
+			return (RequestType == RequestType.Assignment || RequestType == RequestType.DataMsg || RequestType == RequestType.Receive) && DataElement != null && (DataElement as FSimClientDataElement).RegisterDataToSimConnect(simconnect, eDef);
 		}
 
 		public void RequestDataFromSimConnect(SimConnect simconnect)
 		{
-			if (base.RequestType != RequestType.Assignment && base.RequestType != RequestType.DataMsg)
+			if (RequestType != RequestType.Assignment && RequestType != RequestType.DataMsg)
 			{
 				return;
 			}
 			// DecAndTestInterval runs on every call, even while a query is pending, so the poll
 			// countdown keeps running while the client waits for a reply.
-			bool flag = base.DecAndTestInterval();
+			bool pollDue = DecAndTestInterval();
 			// Only one query per request is in flight at a time. QueryPending is cleared by
 			// GetDataFromSimConnect, and by a failed send below.
-			if (!QueryPending && flag)
+			if (!QueryPending && pollDue)
 			{
 				try
 				{
-					(simconnect)?.RequestDataOnSimObjectType(eRequest, eDef, 0U, SIMCONNECT_SIMOBJECT_TYPE.USER);
+					simconnect?.RequestDataOnSimObjectType(eRequest, eDef, 0U, SIMCONNECT_SIMOBJECT_TYPE.USER);
 					// without a connection nothing was sent, so no reply is awaited
 					QueryPending = simconnect != null;
 				}
@@ -135,15 +135,15 @@ namespace SimConnectClient
 
 		public void GetDataFromSimConnect(SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE data)
 		{
-			if (base.RequestType != RequestType.Assignment && base.RequestType != RequestType.DataMsg)
+			if (RequestType != RequestType.Assignment && RequestType != RequestType.DataMsg)
 			{
 				return;
 			}
-			if (base.DataElement == null)
+			if (DataElement == null)
 			{
 				return;
 			}
-			(base.DataElement as FSimClientDataElement).GetDataFromSimConnect(data);
+			(DataElement as FSimClientDataElement).GetDataFromSimConnect(data);
 			QueryPending = false;
 		}
 
@@ -151,15 +151,15 @@ namespace SimConnectClient
 		{
 			// Only DataMsg and Reply requests write to the simulator. Assignment and Receive
 			// requests are read-only here.
-			if (base.RequestType != RequestType.DataMsg && base.RequestType != RequestType.Reply)
+			if (RequestType != RequestType.DataMsg && RequestType != RequestType.Reply)
 			{
 				return;
 			}
-			if (base.DataElement == null)
+			if (DataElement == null)
 			{
 				return;
 			}
-			(base.DataElement as FSimClientDataElement).SendDataToSimConnect(simconnect, eDef);
+			(DataElement as FSimClientDataElement).SendDataToSimConnect(simconnect, eDef);
 		}
 	}
 }
