@@ -39,12 +39,12 @@ namespace SimConnectClient.Data
     /// allowed to move the fields after it.
     /// </summary>
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV IDENT:1", (string)null)] public string Nav1_Ident;                   // NAV1 station ident
+    [SimVarDef("NAV IDENT:1", null)] public string Nav1_Ident;                   // NAV1 station ident
     /// <summary>
     /// The name slot is 32 bytes. Changing SizeConst moves every field declared after it.
     /// </summary>
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-    [SimVarDef("NAV NAME:1", (string)null)] public string Nav1_Name;                    // NAV1 station name
+    [SimVarDef("NAV NAME:1", null)] public string Nav1_Name;                    // NAV1 station name
     [SimVarDef("NAV HAS TACAN:1", "Bool")] int Nav1_hasTacan_;        // true if NAV1 has Tacan
     [SimVarDef("NAV BACK COURSE FLAGS:1", "flags")] int Nav1_BackCourse_flag_; // BACK COURSE FLAGS
     [SimVarDef("NAV OBS:1", "degree")] public float Nav1_OBS_degm;        // NAV1 selected course, magnetic
@@ -64,11 +64,11 @@ namespace SimConnectClient.Data
     [SimVarDef("NAV HAS LOCALIZER:1", "Bool")] int Nav1_isLocalizer_;  // true if NAV1 receiver has localizer
     [SimVarDef("NAV LOCALIZER:1", "degree")] public float Nav1_LOC_heading_deg;   // NAV1 localizer true heading [0,360°]
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV LOC AIRPORT IDENT:1", (string)null)] public string Nav1_LocAptIdent;         // NAV1 localizer airport
+    [SimVarDef("NAV LOC AIRPORT IDENT:1", null)] public string Nav1_LocAptIdent;         // NAV1 localizer airport
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV LOC RUNWAY NUMBER:1", (string)null)] public string Nav1_LocRwyNumber;        // NAV1 localizer runway number
+    [SimVarDef("NAV LOC RUNWAY NUMBER:1", null)] public string Nav1_LocRwyNumber;        // NAV1 localizer runway number
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV LOC RUNWAY DESIGNATOR:1", (string)null)] public string Nav1_LocRwyDesignator;      // NAV1 localizer runway designator (ex. "R" after 26)
+    [SimVarDef("NAV LOC RUNWAY DESIGNATOR:1", null)] public string Nav1_LocRwyDesignator;      // NAV1 localizer runway designator (ex. "R" after 26)
     [SimVarDef("NAV HAS GLIDE SLOPE:1", "Bool")] int Nav1_hasGS_;     // true if NAV1 receiver has glide slope
     [SimVarDef("NAV GS FLAG:1", "Bool")] int Nav1_GS_flag_;            // NAV1 GS acquisition flag = 0 (none), 1 (valid)
     [SimVarDef("NAV GLIDE SLOPE:1", "number")] public float Nav1_GlideSlope_grad; // NAV1 glide slope true grade units = slope > 0 : climb, slope < 0 : descent 
@@ -89,9 +89,9 @@ namespace SimConnectClient.Data
     [SimVarDef("NAV STANDBY FREQUENCY:2", "Hz")] public Int32 Nav2_FreqStandby_hz; // frequency of NAV2 standby in Hz
     [SimVarDef("NAV HAS NAV:2", "Bool")] int Nav2_hasSignal_;         // true if NAV2 has VOR/ILS signal
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV IDENT:2", (string)null)] public string Nav2_Ident;                   // NAV2 station ident
+    [SimVarDef("NAV IDENT:2", null)] public string Nav2_Ident;                   // NAV2 station ident
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-    [SimVarDef("NAV NAME:2", (string)null)] public string Nav2_Name;                    // NAV2 station name
+    [SimVarDef("NAV NAME:2", null)] public string Nav2_Name;                    // NAV2 station name
     [SimVarDef("NAV HAS TACAN:2", "Bool")] int Nav2_hasTacan_;        // true if NAV2 has Tacan
     [SimVarDef("NAV BACK COURSE FLAGS:2", "flags")] int Nav2_BackCourse_flag_; // BACK COURSE FLAGS
     [SimVarDef("NAV OBS:2", "degree")] public float Nav2_OBS_degm;        // NAV2 selected course, magnetic
@@ -107,11 +107,11 @@ namespace SimConnectClient.Data
     [SimVarDef("NAV HAS LOCALIZER:2", "Bool")] int Nav2_isLocalizer_;  // true if NAV2 receiver has localizer
     [SimVarDef("NAV LOCALIZER:2", "degree")] public float Nav2_LOC_heading_deg;   // NAV2 localizer true heading [0,360°]
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV LOC AIRPORT IDENT:2", (string)null)] public string Nav2_LocAptIdent;         // NAV2 localizer airport
+    [SimVarDef("NAV LOC AIRPORT IDENT:2", null)] public string Nav2_LocAptIdent;         // NAV2 localizer airport
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV LOC RUNWAY NUMBER:2", (string)null)] public string Nav2_LocRwyNumber;        // NAV2 localizer runway number
+    [SimVarDef("NAV LOC RUNWAY NUMBER:2", null)] public string Nav2_LocRwyNumber;        // NAV2 localizer runway number
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("NAV LOC RUNWAY DESIGNATOR:2", (string)null)] public string Nav2_LocRwyDesignator;      // NAV2 localizer runway designator (ex. "R" after 26)
+    [SimVarDef("NAV LOC RUNWAY DESIGNATOR:2", null)] public string Nav2_LocRwyDesignator;      // NAV2 localizer runway designator (ex. "R" after 26)
     [SimVarDef("NAV HAS GLIDE SLOPE:2", "Bool")] int Nav2_hasGS_;     // true if NAV2 receiver has glide slope
     [SimVarDef("NAV GS FLAG:2", "Bool")] int Nav2_GS_flag_;            // NAV2 GS acquisition flag = 0 (none), 1 (valid)
     [SimVarDef("NAV GLIDE SLOPE:2", "number")] public float Nav2_GlideSlope_grad; // NAV2 glide slope true grade units = slope > 0 : climb, slope < 0 : descent 
@@ -135,7 +135,7 @@ namespace SimConnectClient.Data
     [SimVarDef("HSI SPEED", "knots")] public float HsiSpeed_kts;              // Speed for NAV kn
     [SimVarDef("HSI DISTANCE", "nautical miles")] public float HsiDist_nm;               // Distance of VOR to station nm
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("HSI STATION IDENT", (string)null)] public string HSI_Ident;                 // station ident
+    [SimVarDef("HSI STATION IDENT", null)] public string HSI_Ident;                 // station ident
     //ADF
     [SimVarDef("ADF CARD", "degree")] public UInt32 Adf_Compass_degm; // magnetic compass heading of ADF display of compass card, 1/§°
     [SimVarDef("ADF AVAILABLE:1", "Bool")] int Adf1_available_;        // true if ADF1 receiver is available
@@ -143,9 +143,9 @@ namespace SimConnectClient.Data
     [SimVarDef("ADF STANDBY FREQUENCY:1", "Hz")] public Int32 Adf1_FreqStdby_hz;    // frequency of ADF1 standby in Hz
     [SimVarDef("ADF SIGNAL:1", "number")] public float Adf1_Signal_num;   // ADF1 signal value
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("ADF IDENT:1", (string)null)] public string Adf1_Ident;                 // ADF1 station ident
+    [SimVarDef("ADF IDENT:1", null)] public string Adf1_Ident;                 // ADF1 station ident
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-    [SimVarDef("ADF NAME:1", (string)null)] public string Adf1_Name;                  // ADF1 station name
+    [SimVarDef("ADF NAME:1", null)] public string Adf1_Name;                  // ADF1 station name
     [SimVarDef("ADF RADIAL:1", "degree")] public float Adf1_Radial_deg;         // ADF1 magnetic radial to station (±180°)
     [SimVarDef("ADF RADIAL MAG:1", "degree")] public float Adf1_Radial_degm;    // ADF1 true radial to station (0-360°)
     [SimVarDef("ADF AVAILABLE:2", "Bool")] int Adf2_available_;        // true if ADF2 receiver is available
@@ -153,9 +153,9 @@ namespace SimConnectClient.Data
     [SimVarDef("ADF STANDBY FREQUENCY:2", "Hz")] public Int32 Adf2_FreqStdby_hz;    // frequency of ADF2 standby in Hz
     [SimVarDef("ADF SIGNAL:2", "number")] public float Adf2_Signal_num;   // ADF2 signal value
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("ADF IDENT:2", (string)null)] public string Adf2_Ident;                 // ADF2 station ident
+    [SimVarDef("ADF IDENT:2", null)] public string Adf2_Ident;                 // ADF2 station ident
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-    [SimVarDef("ADF NAME:2", (string)null)] public string Adf2_Name;                  // ADF2 station name
+    [SimVarDef("ADF NAME:2", null)] public string Adf2_Name;                  // ADF2 station name
     [SimVarDef("ADF RADIAL:2", "degree")] public float Adf2_Radial_deg;         // ADF2 magnetic radial to station (±180°)
     [SimVarDef("ADF RADIAL MAG:2", "degree")] public float Adf2_Radial_degm;    // ADF2 true radial to station (0-360°)
     //DME
@@ -179,7 +179,7 @@ namespace SimConnectClient.Data
     /// </summary>
     [SimVarDef("TACAN ACTIVE CHANNEL:1", "number")] public Int32 Tac1_Active_channel; // BCD16 number ex. 3[4 455] (X or Y used automatically)
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("TACAN STATION IDENT:1", (string)null)] public string Tac1_Ident;             // active tacan station ident
+    [SimVarDef("TACAN STATION IDENT:1", null)] public string Tac1_Ident;             // active tacan station ident
     [SimVarDef("TACAN STANDBY MODE:1", "Bool")] int Tac1_Stdby_on_;            // true if TACAN1 stdby Modes A&C
     [SimVarDef("TACAN STANDBY CHANNEL:1", "number")] public Int32 Tac1_Stdby_channel; // BCD16 number ex. 3[4 455] (X or Y used automatically)
     [SimVarDef("TACAN STATION DISTANCE:1", "nautical miles")] public float Tac1_StationDistance_nm; // DME to station
@@ -197,7 +197,7 @@ namespace SimConnectClient.Data
     [SimVarDef("TACAN ACTIVE MODE:2", "Bool")] int Tac2_Active_on_;            // true if TACAN2 Modes A&C
     [SimVarDef("TACAN ACTIVE CHANNEL:2", "number")] public Int32 Tac2_Active_channel; // BCD16 number ex. 3[4 455] (X or Y used automatically)
     [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
-    [SimVarDef("TACAN STATION IDENT:2", (string)null)] public string Tac2_Ident;             // active tacan station ident
+    [SimVarDef("TACAN STATION IDENT:2", null)] public string Tac2_Ident;             // active tacan station ident
     [SimVarDef("TACAN STANDBY MODE:2", "Bool")] int Tac2_Stdby_on_;            // true if TACAN2 stdby Modes A&C
     [SimVarDef("TACAN STANDBY CHANNEL:2", "number")] public Int32 Tac2_Stdby_channel; // BCD16 number ex. 3[4 455] (X or Y used automatically)
     [SimVarDef("TACAN STATION DISTANCE:2", "nautical miles")] public float Tac2_StationDistance_nm; // DME to station

@@ -420,9 +420,9 @@ namespace SimConnectClient.Data {
       if(engine == EngineNum.Engine_2) return (SwitchState)TurbIgnition2_state_;
       if(engine == EngineNum.Engine_3) return (SwitchState)TurbIgnition3_state_;
       if(engine == EngineNum.Engine_4) return (SwitchState)TurbIgnition4_state_;
-      // State zero is returned for an unhandled engine, which is indistinguishable from a genuine
-      // zero state reported by the simulator.
-      return (SwitchState)0;
+      // OFF (state zero) is returned for an unhandled engine, which is indistinguishable from a
+      // genuine zero state reported by the simulator.
+      return SwitchState.OFF;
     }
 
 

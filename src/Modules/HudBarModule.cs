@@ -459,7 +459,7 @@ namespace SimConnectClient.Modules
         public float SpoilerHandlePosition_prct
         {
             // Without spoilers reads 0 and writes are dropped, whatever the simulator reports.
-            get =>  HasSpoiler ? (float)HudBarData.Instance.SimDataStruct.SpoilerHandlePosition_prct : 0.0f;
+            get =>  HasSpoiler ? HudBarData.Instance.SimDataStruct.SpoilerHandlePosition_prct : 0.0f;
             set
             {
                 if (!this.HasSpoiler)

@@ -418,21 +418,21 @@ namespace SimConnectClient.Modules
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Batt1_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.Batt1_voltage;
             }
         }
         public float Bat1_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Batt1_current;
+                return Data.ElectricalData.Instance.SimDataStruct.Batt1_current;
             }
         }
         public float Bat1_prct
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.EstimatedCapacity1_prct;
+                return Data.ElectricalData.Instance.SimDataStruct.EstimatedCapacity1_prct;
             }
         }
         public bool Bat1_charging
@@ -458,21 +458,21 @@ namespace SimConnectClient.Modules
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Batt2_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.Batt2_voltage;
             }
         }
         public float Bat2_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Batt2_current;
+                return Data.ElectricalData.Instance.SimDataStruct.Batt2_current;
             }
         }
         public float Bat2_prct
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.EstimatedCapacity2_prct;
+                return Data.ElectricalData.Instance.SimDataStruct.EstimatedCapacity2_prct;
             }
         }
         public bool Bat2_charging
@@ -487,70 +487,70 @@ namespace SimConnectClient.Modules
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.BatteryBus1_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.BatteryBus1_voltage;
             }
         }
         public float BatBus1_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.BatteryBus1_current;
+                return Data.ElectricalData.Instance.SimDataStruct.BatteryBus1_current;
             }
         }
         public float BatBus2_volt
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.BatteryBus2_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.BatteryBus2_voltage;
             }
         }
         public float BatBus2_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.BatteryBus2_current;
+                return Data.ElectricalData.Instance.SimDataStruct.BatteryBus2_current;
             }
         }
         public float BusMain_voltage
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.BusMain_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.BusMain_voltage;
             }
         }
         public float BusMain_current
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.BusMain_current;
+                return Data.ElectricalData.Instance.SimDataStruct.BusMain_current;
             }
         }
         public float EloBus1_volt
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Bus1_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.Bus1_voltage;
             }
         }
         public float EloBus1_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Bus1_current;
+                return Data.ElectricalData.Instance.SimDataStruct.Bus1_current;
             }
         }
         public float EloBus2_volt
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Bus2_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.Bus2_voltage;
             }
         }
         public float EloBus2_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.Bus2_current;
+                return Data.ElectricalData.Instance.SimDataStruct.Bus2_current;
             }
         }
         public bool Avionics1_on
@@ -579,28 +579,28 @@ namespace SimConnectClient.Modules
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.GenAltBus1_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.GenAltBus1_voltage;
             }
         }
         public float GenAltBus1_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.GenAltBus1_current;
+                return Data.ElectricalData.Instance.SimDataStruct.GenAltBus1_current;
             }
         }
         public float GenAltBus2_volt
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.GenAltBus2_voltage;
+                return Data.ElectricalData.Instance.SimDataStruct.GenAltBus2_voltage;
             }
         }
         public float GenAltBus2_amp
         {
             get
             {
-                return (float)Data.ElectricalData.Instance.SimDataStruct.GenAltBus2_current;
+                return Data.ElectricalData.Instance.SimDataStruct.GenAltBus2_current;
             }
         }
 
@@ -712,7 +712,7 @@ namespace SimConnectClient.Modules
         {
             get
             {
-                return (float)Data.AircraftData.Instance.SimDataStruct.ICEING_Pitot_prct;
+                return Data.AircraftData.Instance.SimDataStruct.ICEING_Pitot_prct;
             }
         }
         public bool DeIce_Struct
@@ -738,7 +738,7 @@ namespace SimConnectClient.Modules
         {
             get
             {
-                return (float)Data.AircraftData.Instance.SimDataStruct.ICEING_Struct_prct;
+                return Data.AircraftData.Instance.SimDataStruct.ICEING_Struct_prct;
             }
         }
        public bool DeIce_Engine1
