@@ -76,11 +76,11 @@ namespace SimConnectClient.Ctrl
             percent = percent > 1 ? 1 : percent;
 
 
-            UInt32 percent2 = (UInt32)((percent * 16383f));
+            UInt32 position = (UInt32)((percent * 16383f));
             return FSimClientRequest.CommandRequest(
                 "THROTTLE_SET",
                 CmdTriggerMode.CmdTrigger_MouseClick,
-                percent2);
+                position);
         }
 
 
@@ -152,12 +152,12 @@ namespace SimConnectClient.Ctrl
             percent = percent < 0 ? 0 : percent;
             percent = percent > 1 ? 1 : percent;
             
-            UInt32 percent2 = (UInt32)((percent * 16383f));
+            UInt32 position = (UInt32)((percent * 16383f));
             
             return FSimClientRequest.CommandRequest(
                 "PROP_PITCH_SET",
                  CmdTriggerMode.CmdTrigger_MouseClick,
-                 percent2);
+                 position);
         }
 
         public static FSimClientRequest AutoFeather_toggle
@@ -248,12 +248,12 @@ namespace SimConnectClient.Ctrl
             percent = percent < 0 ? 0 : percent;
             percent = percent > 1 ? 1 : percent;
 
-            UInt32 percent2 = (UInt32)((percent * 16383f));
+            UInt32 position = (UInt32)((percent * 16383f));
 
             return FSimClientRequest.CommandRequest(
                 "MIXTURE_SET",
                 CmdTriggerMode.CmdTrigger_MouseClick,
-                percent2);
+                position);
         }
 
         public static FSimClientRequest FuelValve_toggle(EngineNum engine)

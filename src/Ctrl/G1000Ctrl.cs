@@ -12,7 +12,7 @@ namespace SimConnectClient.Ctrl
     class G1000Ctrl
     {
         ////////// SimConnectClient ////////////////////
-        #region MyRegion
+        #region G1000 requests
 
         ////////////////////////////////////////////////
         /// PFD

@@ -88,7 +88,7 @@ namespace SimConnectClient.Modules
 
         public override string SimVarsAsJsonString => HudBarData.Instance.ItemsAsJsonString;
 
-        #region coomon data
+        #region common data
         public float SimRate_rate => HudBarData.Instance.SimDataStruct.SimRate_rate;
         public void SimRate_setting(CmdMode incDec) => SimConnectClient.Instance.HandleMessage(PanelCtrl.SimRate(incDec));
 
