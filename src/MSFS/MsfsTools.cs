@@ -120,8 +120,7 @@ namespace SimConnectClient.MSFS {
         public static T FromJsonStream<T>(Stream jStream) {
             try {
                 DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(T));
-                var r = (T)ser.ReadObject(jStream);
-                return r;
+                return (T)ser.ReadObject(jStream);
             } catch (Exception) {
                 return default(T);
             }
