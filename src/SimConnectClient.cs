@@ -217,7 +217,7 @@ namespace SimConnectClient
                     {
                         foreach (var request in m_dataRequests.Values) request.RequestDataFromSimConnect(m_simConnect);
                     }
-                    m_simConnect?.ReceiveMessage();
+                    m_simConnect.ReceiveMessage();
                     m_tick_msec += c_paceInterval_ms;
                     foreach (var pace in m_modulePaces) pace(m_tick_msec);
                 }
